@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace ZenraRel
+{
+    public class MRDataGridView : DataGridView
+    {
+    }
+}
