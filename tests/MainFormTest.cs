@@ -167,6 +167,46 @@ namespace ZenraRel.Tests
             Assert.AreEqual(panel.Width - 22, find<GroupBox>("settingsBox").Width);
         }
 
+        private static void clickHeader(DataGridView grid, int column)
+        {
+            MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new Object[] { new DataGridViewCellMouseEventArgs(column, -1, 5, 5, mouse) });
+        }
+
+        private static void assertNames(DataGridView grid, params String[] names)
+        {
+            for (int i = 0; i < names.Length; i++)
+            {
+                Assert.AreEqual(names[i], grid.Rows[i].Cells[1].Value);
+            }
+        }
+
+        [Test]
+        public void headerClickSortsAndSecondClickReverses()
+        {
+            ArrayList files = new ArrayList();
+            files.Add(new ATSObject("b", "b.png", "b.png", Constants.TextureState.OK));
+            files.Add(new ATSObject("c", "C.jpg", "C.jpg", Constants.TextureState.MISSING));
+            files.Add(new ATSObject("a", "a.tga", "a.tga", Constants.TextureState.SKIPPED));
+            show(files);
+            DataGridView grid = find<DataGridView>("atsOpsView");
+
+            clickHeader(grid, 1);
+            assertNames(grid, "a.tga", "b.png", "C.jpg");
+            Assert.AreEqual(SortOrder.Ascending, grid.Columns[1].HeaderCell.SortGlyphDirection);
+            clickHeader(grid, 1);
+            assertNames(grid, "C.jpg", "b.png", "a.tga");
+            Assert.AreEqual(SortOrder.Descending, grid.Columns[1].HeaderCell.SortGlyphDirection);
+
+            clickHeader(grid, 0);
+            assertNames(grid, "C.jpg", "a.tga", "b.png");
+            Assert.AreEqual(SortOrder.None, grid.Columns[1].HeaderCell.SortGlyphDirection);
+
+            clickHeader(grid, 4);
+            assertNames(grid, "C.jpg", "a.tga", "b.png");
+        }
+
         [Test]
         public void areaComboWarnsForAnyAreaButView()
         {

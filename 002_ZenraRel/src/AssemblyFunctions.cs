@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace ZenraRel
 {
     public static class AssemblyFunctions
@@ -8,8 +10,10 @@ namespace ZenraRel
 
         public static void showMainForm()
         {
-            // The form is created but never shown or kept.
+            // The form walks its list when shown, so it gets an empty one first.
             MainForm mainForm = new MainForm();
+            mainForm.setVisibleFiles(new ArrayList());
+            mainForm.Show();
         }
     }
 }

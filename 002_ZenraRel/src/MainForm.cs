@@ -211,6 +211,7 @@ namespace ZenraRel
             this.atsOpsView.ShowEditingIcon = false;
             this.atsOpsView.Size = new System.Drawing.Size(686, 271);
             this.atsOpsView.TabIndex = 0;
+            this.atsOpsView.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.atsOpsView_ColumnHeaderMouseClick);
             // 
             // colImg
             // 
@@ -852,6 +853,41 @@ namespace ZenraRel
              // The box keeps a 22 px margin inside the panel, so a 686 px panel gives a 664 px
              // box.
              settingsBox.Width = settingsPanel.Width - 22;
+         }
+
+         private void atsOpsView_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+         {
+             // Status, Name and Extension sort ascending on the first click and reverse on the
+             // next; the other headers do nothing.
+             IComparer ask;
+             IComparer desk;
+             switch (e.ColumnIndex)
+             {
+                 case 0:
+                     ask = new ATSStatusAsk();
+                     desk = new ATSStatusDesk();
+                     break;
+                 case 1:
+                     ask = new ATSNameAsk();
+                     desk = new ATSNameDesk();
+                     break;
+                 case 2:
+                     ask = new ATSExtensionAsk();
+                     desk = new ATSExtensionDesk();
+                     break;
+                 default:
+                     return;
+             }
+
+             DataGridViewColumnHeaderCell header = atsOpsView.Columns[e.ColumnIndex].HeaderCell;
+             SortOrder order = header.SortGlyphDirection == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
+             visibleFiles.Sort(order == SortOrder.Ascending ? ask : desk);
+             for (int i = 0; i < 3; i++)
+             {
+                 atsOpsView.Columns[i].HeaderCell.SortGlyphDirection = SortOrder.None;
+             }
+             header.SortGlyphDirection = order;
+             refreshView();
          }
 
          private void cmbArea_SelectedIndexChanged(object sender, EventArgs e)
