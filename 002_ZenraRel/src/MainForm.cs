@@ -768,9 +768,9 @@ namespace ZenraRel
                  }
                  else
                  {
-                     if (atsOpsView.Rows.Count - selected > -1)
+                     if (atsOpsView.Rows.Count - 1 > -1)
                      {
-                         atsOpsView.Rows[atsOpsView.Rows.Count - selected].Selected = true;
+                         atsOpsView.Rows[atsOpsView.Rows.Count - 1].Selected = true;
                      }
                  }
              }
