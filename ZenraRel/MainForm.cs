@@ -566,13 +566,13 @@ namespace ZenraRel
                  MessageBoxIcon mbi = MessageBoxIcon.None;
                  switch (type)
                  {
-                     case 0:
+                     case ERROR:
                          mbi = MessageBoxIcon.Error;
                          break;
-                     case 1:
+                     case WARNING:
                          mbi = MessageBoxIcon.Warning;
                          break;
-                     case 2:
+                     case INFORM:
                          mbi = MessageBoxIcon.Information;
                          break;
                      default:
@@ -707,22 +707,21 @@ namespace ZenraRel
              {
                  object[] objectMask = new object[6];
 
-                 // State codes map to icons: 0 is missing, 1 is a disabled xref, 2 is skipped and
-                 // 3 is ok. Any other value throws and stops the refresh part-way, after the grid
-                 // has already been cleared.
-                 if (file.getState() == 0)
+                 // Each of these four states has its icon. Any other value throws and stops the
+                 // refresh part-way, after the grid has already been cleared.
+                 if (file.getState() == Constants.TextureState.MISSING)
                  {
                      imageHandle = imgMissingHicon;
                  } 
-                 else if (file.getState() == 3)
+                 else if (file.getState() == Constants.TextureState.OK)
                  {
                      imageHandle = imgOkHicon;
                  }
-                 else if (file.getState() == 1)
+                 else if (file.getState() == Constants.TextureState.DISABLED_XREF)
                  {
                      imageHandle = imgDisableXref;
                  }
-                 else if (file.getState() == 2)
+                 else if (file.getState() == Constants.TextureState.SKIPPED)
                  {
                      imageHandle = imgSkippedHicon;
                  }
