@@ -6,10 +6,16 @@ namespace ZenraRel
 {
     public class DataGridViewDisableImageCell : DataGridViewImageCell
     {
+        private bool _hide;
+
         /// <summary>
         /// A hidden cell paints its background and border only, no image.
         /// </summary>
-        public bool _hide;
+        public bool Hide
+        {
+            get { return _hide; }
+            set { _hide = value; }
+        }
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex,
             DataGridViewElementStates elementState, Object value, Object formattedValue, String errorText,

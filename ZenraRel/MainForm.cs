@@ -70,7 +70,7 @@ namespace ZenraRel
         private IntPtr imgMissingHicon;
         private IntPtr imgOkHicon;
         private IntPtr imgSkippedHicon;
-        private IntPtr imgDisableXref;
+        private IntPtr imgDisableXrefHicon;
 
         private Bitmap imgMissing = new Bitmap(Properties.Resources.img_missing);
         private Bitmap imgOk = new Bitmap(Properties.Resources.img_ok);
@@ -705,7 +705,7 @@ namespace ZenraRel
              DataGridViewRow row;
              foreach (ATSObject file in visibleFiles)
              {
-                 object[] objectMask = new object[6];
+                 object[] cellValues = new object[6];
 
                  // Each of these four states has its icon. Any other value throws and stops the
                  // refresh part-way, after the grid has already been cleared.
@@ -719,7 +719,7 @@ namespace ZenraRel
                  }
                  else if (file.getState() == Constants.TextureState.DISABLED_XREF)
                  {
-                     imageHandle = imgDisableXref;
+                     imageHandle = imgDisableXrefHicon;
                  }
                  else if (file.getState() == Constants.TextureState.SKIPPED)
                  {
@@ -734,26 +734,26 @@ namespace ZenraRel
 
                  // The array order follows the column order: status, name, extension, state, pick,
                  // skip. colState is hidden but still takes slot 3.
-                 objectMask[0] = st;
-                 objectMask[1] = file.getNewFile();
-                 objectMask[2] = file.getExtension();
-                 objectMask[3] = file.getState();
+                 cellValues[0] = st;
+                 cellValues[1] = file.getNewFile();
+                 cellValues[2] = file.getExtension();
+                 cellValues[3] = file.getState();
                  // This is an exact type match, so only XrefScene rows get enable/disable labels.
                  // Every other type, including any subclass, gets pick/skip.
                  if (file.GetType() != typeof(XrefScene))
                  {
-                     objectMask[4] = "pick";
-                     objectMask[5] = "skip";
+                     cellValues[4] = "pick";
+                     cellValues[5] = "skip";
                  }
                  else
                  {
-                     objectMask[4] = "enable";
-                     objectMask[5] = "disable";
+                     cellValues[4] = "enable";
+                     cellValues[5] = "disable";
                  }
 
                  row = new DataGridViewRow();
                  row.Height = atsOpsView.RowTemplate.Height;
-                 row.CreateCells(atsOpsView, objectMask);
+                 row.CreateCells(atsOpsView, cellValues);
                  atsOpsView.Rows.Add(row);
                  ((DataGridViewImageCell)atsOpsView.Rows[atsOpsView.Rows.Count - 1].Cells[atsOpsView.Columns["colImg"].Index]).ValueIsIcon = true;
                  ++i;
@@ -779,7 +779,7 @@ namespace ZenraRel
              }
          }
 
-         private int getPossableRowsDisplayed()
+         private int getPossibleRowsDisplayed()
          {
              int displayRectHeight = atsOpsView.DisplayRectangle.Height;
              int columnHeaderHeight = atsOpsView.ColumnHeadersHeight;
@@ -792,7 +792,7 @@ namespace ZenraRel
 
          private void addEmptyRows()
          {
-             int possibleRowsDisplayed = getPossableRowsDisplayed();
+             int possibleRowsDisplayed = getPossibleRowsDisplayed();
              int difference = possibleRowsDisplayed - atsOpsView.Rows.Count;
              // With no spare space, or a grid too small to show any row, the row count is left as
              // it is.
@@ -811,7 +811,7 @@ namespace ZenraRel
                      DataGridViewRow row = new DataGridViewRow();
                      row.Height = atsOpsView.RowTemplate.Height;
                      row.CreateCells(atsOpsView);
-                     ((DataGridViewDisableImageCell)row.Cells[0])._hide = true;
+                     ((DataGridViewDisableImageCell)row.Cells[0]).Hide = true;
                      ((DataGridViewDisableButtonCell)row.Cells[4]).Hide = true;
                      ((DataGridViewDisableButtonCell)row.Cells[5]).Hide = true;
                      atsOpsView.Rows.Add(row);
@@ -834,7 +834,7 @@ namespace ZenraRel
 
                  // Both scrollbars come back only when the file list is longer than the rows the
                  // grid can show.
-                 if (visibleFiles.Count > getPossableRowsDisplayed())
+                 if (visibleFiles.Count > getPossibleRowsDisplayed())
                  {
                      atsOpsView.ScrollBars = ScrollBars.Both;
                  }
@@ -919,7 +919,7 @@ namespace ZenraRel
             imgMissingHicon = imgMissing.GetHicon();
             imgOkHicon = imgOk.GetHicon();
             imgSkippedHicon = imgSkipped.GetHicon();
-            imgDisableXref = imgEn.GetHicon();
+            imgDisableXrefHicon = imgEn.GetHicon();
         }
 
         public MainForm(String version)

@@ -77,7 +77,7 @@ namespace ZenraRel.Tests
             DataGridView grid = find<DataGridView>("atsOpsView");
 
             IntPtr[] icons = { (IntPtr)field("imgOkHicon"), (IntPtr)field("imgMissingHicon"),
-                (IntPtr)field("imgSkippedHicon"), (IntPtr)field("imgDisableXref") };
+                (IntPtr)field("imgSkippedHicon"), (IntPtr)field("imgDisableXrefHicon") };
             String[] names = { "wood.png", "gone.tga", "sky.jpg", "room.max" };
             String[] extensions = { ".png", ".tga", ".jpg", ".max" };
             for (int i = 0; i < 4; i++)
@@ -93,7 +93,7 @@ namespace ZenraRel.Tests
             Assert.Greater(grid.Rows.Count, 4);
             DataGridViewRow filler = grid.Rows[grid.Rows.Count - 1];
             Assert.IsNull(filler.Cells[1].Value);
-            Assert.IsTrue(((DataGridViewDisableImageCell)filler.Cells[0])._hide);
+            Assert.IsTrue(((DataGridViewDisableImageCell)filler.Cells[0]).Hide);
             Assert.IsTrue(((DataGridViewDisableButtonCell)filler.Cells[4]).Hide);
             Assert.IsTrue(((DataGridViewDisableButtonCell)filler.Cells[5]).Hide);
         }
