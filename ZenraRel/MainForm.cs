@@ -700,7 +700,6 @@ namespace ZenraRel
                  selected = atsOpsView.SelectedRows[0].Index;
              }
 
-             int i = 0;
              atsOpsView.Rows.Clear();
              DataGridViewRow row;
              foreach (ATSObject file in visibleFiles)
@@ -730,11 +729,9 @@ namespace ZenraRel
                      throw new Exception("Unknown texture status");
                  }
 
-                 Icon st = Icon.FromHandle(imageHandle);
-
                  // The array order follows the column order: status, name, extension, state, pick,
                  // skip. colState is hidden but still takes slot 3.
-                 cellValues[0] = st;
+                 cellValues[0] = Icon.FromHandle(imageHandle);
                  cellValues[1] = file.getNewFile();
                  cellValues[2] = file.getExtension();
                  cellValues[3] = file.getState();
@@ -756,7 +753,6 @@ namespace ZenraRel
                  row.CreateCells(atsOpsView, cellValues);
                  atsOpsView.Rows.Add(row);
                  ((DataGridViewImageCell)atsOpsView.Rows[atsOpsView.Rows.Count - 1].Cells[atsOpsView.Columns["colImg"].Index]).ValueIsIcon = true;
-                 ++i;
              }
              addEmptyRows();
              if (selected > 0)
@@ -803,7 +799,6 @@ namespace ZenraRel
 
              if (difference > 0)
              {
-                 int rowsCount = atsOpsView.Rows.Count;
                  for (int i = 0; i < difference; ++i)
                  {
                      // Filler rows only pad the visible area. Their image and buttons are hidden
