@@ -763,7 +763,7 @@ namespace ZenraRel
                  }
                  else
                  {
-                     if (atsOpsView.Rows.Count - 1 > -1)
+                     if (atsOpsView.Rows.Count > 0)
                      {
                          atsOpsView.Rows[atsOpsView.Rows.Count - 1].Selected = true;
                      }
